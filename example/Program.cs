@@ -1,5 +1,4 @@
-// Does the Unity player's part: builds the menu scene, then runs two frames a typed line, a key
-// (K, Space, Escape) or a button's text (Take screenshot, or a public method of a script).
+// Does the Unity player's part: builds the menu scene, then runs two frames each typed line.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -5,12 +5,14 @@ using System.IO;
 public class Hires : MonoBehaviour
 {
     private bool takeHiResShot = false;
-    private int resWidth = Screen.width*4;
-    private int resHeight = Screen.height*4;
+    private int resWidth;
+    private int resHeight;
 
 	// Use this for initialization
 	void Start ()
     {	
+		resWidth = Screen.width*4;
+		resHeight = Screen.height*4;
 	}
 	
 	// Update is called once per frame
@@ -60,6 +62,7 @@ public class Hires : MonoBehaviour
             RenderTexture.active = null;
             Destroy(rt);
             byte[] bytes = screenShot.EncodeToPNG();
+            Destroy(screenShot);
             string filename = ScreenShotName(resWidth, resHeight);
             System.IO.File.WriteAllBytes(filename, bytes);
             Debug.Log(string.Format("Took screenshot to: {0}", filename));
