@@ -64,7 +64,7 @@ public class Hires : MonoBehaviour
             byte[] bytes = screenShot.EncodeToPNG();
             Destroy(screenShot);
             string filename = ScreenShotName(resWidth, resHeight);
-            System.IO.File.WriteAllBytes(filename, bytes);
+            File.WriteAllBytes(filename, bytes);
             Debug.Log(string.Format("Took screenshot to: {0}", filename));
 
             Application.OpenURL(filename);
